@@ -30,7 +30,7 @@ public class BtnActController : MonoBehaviour
     /// <summary>
     /// Sets both locks at once; passing true unlocks every button.
     /// </summary>
-    public static void ButtonPushFlag(bool AllButtonFlg)
+    public static void ButtonPushFlag(bool AllButtonFlg = true)
     {
         AppButtonFlg = AllButtonFlg;
         GameButtonFlg = AllButtonFlg;

@@ -36,9 +36,6 @@ public class Debug_GyroManager : MonoBehaviour {
 		Debug_Text[0] = "gravity:" + ReturnFloat(Input.gyro.gravity);
 		Debug_Text[1] = "rotationRateUnbiased:" + ReturnFloat(Input.gyro.rotationRateUnbiased);
 		Debug_Text[2] = "vec3_Gyro:" + ReturnFloat(GyroManager.Instance.vec3_Gyro);
-		
-		// GUI.Label is only valid inside OnGUI, so this call from Update does not draw.
-		ViewText();
 	}
 	
 	private void OnGUI() {

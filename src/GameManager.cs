@@ -60,6 +60,7 @@ public class GameManager : MonoBehaviour
             GC.C_AudioManager._SetData("BGM_Results",   enumSoundType.BGM, true, 0.8f, true);
             GC.C_AudioManager._SetData("SE_Button",     enumSoundType.SE,  true, 1.0f, false);
             GC.C_AudioManager._SetData("SE_GameStart",  enumSoundType.SE,  true, 1.0f, false);
+            GC.C_AudioManager._SetData("SE_NadeNade",   enumSoundType.SE,  true, 1.0f, true);
 
             AwakeFlg = true;
         }

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// キャラクターのアニメーション管理（GameManagerが持つだけ）
+/// </summary>
+public class Animation_Manager : MonoBehaviour {
+}
