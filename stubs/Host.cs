@@ -126,7 +126,7 @@ namespace UnityEngine
                         Create(child.Value, child.Name, made).transform.parent = go.transform;
                 else if (p.Name != "name")
                 {
-                    Type type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(p.Name)).First(t => t != null);
+                    Type type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(p.Name) ?? a.GetType("UnityEngine." + p.Name)).First(t => t != null);
                     made.Add((go.GetComponent(type) ?? go.Add(type), p.Value));
                 }
             }
@@ -150,7 +150,7 @@ namespace UnityEngine
                 Array array = Array.CreateInstance(element, value.GetArrayLength());
                 int i = 0;
                 foreach (JsonElement e in value.EnumerateArray())
-                    array.SetValue(Convert(e, element, element.IsValueType ? null : New(element), root), i++);
+                    array.SetValue(Convert(e, element, IsSerializableClass(element) ? New(element) : null, root), i++);
                 return type.IsArray ? array : Activator.CreateInstance(type, array);
             }
             if (value.ValueKind == JsonValueKind.Object)
@@ -198,6 +198,8 @@ namespace UnityEngine
             objects.ToList().ForEach(g => { g.destroyed = true; g.components.ForEach(c => c.destroyed = true); });
             objects.Clear();
             Application.loadedLevelName = "";
+            AdsManager.instance = null;
+            DevConnector.Instance = null;
             Input.gyro = new Gyroscope();
             SystemInfo.supportsGyroscope = true;
             Screen.width = 640;
