@@ -61,7 +61,6 @@ namespace UnityEngine
         internal JsonElement prefab;
         internal bool kept;
         public Transform transform { get { return GetComponent<Transform>(); } }
-        public GameObject gameObject { get { return this; } }
         public Renderer renderer { get { return GetComponent<Renderer>(); } }
 
         public GameObject(string name = "GameObject") : this(name, true) { }
@@ -122,7 +121,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
-        public string tag { get { return gameObject.tag; } }
         public Renderer renderer { get { return gameObject.renderer; } }
         public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
         public T[] GetComponentsInChildren<T>() where T : Component { return gameObject.GetComponentsInChildren<T>(); }
