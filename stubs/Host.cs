@@ -105,12 +105,7 @@ namespace UnityEngine
         {
             List<(Component, JsonElement)> made = new List<(Component, JsonElement)>();
             GameObject root = Create(node, name, made);
-            foreach ((Component c, JsonElement fields) in made)
-                foreach (JsonProperty p in fields.EnumerateObject())
-                {
-                    FieldInfo f = Fields(c.GetType()).First(x => x.Name == p.Name);
-                    f.SetValue(c, Convert(p.Value, f.FieldType, f.GetValue(c), root));
-                }
+            foreach ((Component c, JsonElement fields) in made) SetFields(c, fields, root);
             foreach ((Component c, JsonElement _) in made) Host.Call(c, "Awake", null, out _);
             return root;
         }
@@ -153,17 +148,18 @@ namespace UnityEngine
                     array.SetValue(Convert(e, element, IsSerializableClass(element) ? New(element) : null, root), i++);
                 return type.IsArray ? array : Activator.CreateInstance(type, array);
             }
-            if (value.ValueKind == JsonValueKind.Object)
-            {
-                object o = current ?? New(type);
-                foreach (JsonProperty p in value.EnumerateObject())
-                {
-                    FieldInfo f = Fields(type).First(x => x.Name == p.Name);
-                    f.SetValue(o, Convert(p.Value, f.FieldType, f.GetValue(o), root));
-                }
-                return o;
-            }
+            if (value.ValueKind == JsonValueKind.Object) return SetFields(current ?? New(type), value, root);
             return value.Deserialize(type);
+        }
+
+        static object SetFields(object target, JsonElement fields, GameObject root)
+        {
+            foreach (JsonProperty p in fields.EnumerateObject())
+            {
+                FieldInfo f = Fields(target.GetType()).First(x => x.Name == p.Name);
+                f.SetValue(target, Convert(p.Value, f.FieldType, f.GetValue(target), root));
+            }
+            return target;
         }
 
         /// <summary>One frame: Start where not yet run, Update, coroutines, then OnGUI, for enabled behaviours.</summary>
@@ -176,13 +172,11 @@ namespace UnityEngine
                 b.started = true;
                 Call(b, "Start", null, out _);
             }
-            foreach (MonoBehaviour b in behaviours.Where(b => b.started))
-                if (!b.destroyed && b.enabled) Call(b, "Update", null, out _);
-            foreach (MonoBehaviour b in behaviours.Where(b => b.started))
-                if (!b.destroyed && b.enabled) b.coroutines.RemoveAll(c => !c.Tick(deltaTime));
+            IEnumerable<MonoBehaviour> running = behaviours.Where(b => b.started && !b.destroyed && b.enabled);
+            foreach (MonoBehaviour b in running) Call(b, "Update", null, out _);
+            foreach (MonoBehaviour b in running) b.coroutines.RemoveAll(c => !c.Tick(deltaTime));
             GUI.inOnGUI = true;
-            foreach (MonoBehaviour b in behaviours.Where(b => b.started))
-                if (!b.destroyed && b.enabled) Call(b, "OnGUI", null, out _);
+            foreach (MonoBehaviour b in running) Call(b, "OnGUI", null, out _);
             GUI.inOnGUI = false;
         }
 
