@@ -28,7 +28,7 @@ public class RandomiTween : MonoBehaviour {
 		}
 	}
 	
-	void onDestroy() {
+	void OnDestroy() {
 		iTween.Stop();
 		Delete_ListData ();
 	}

@@ -40,6 +40,6 @@ public class iTween : MonoBehaviour
     /// <summary>Stops every tween in the scene.</summary>
     public static void Stop()
     {
-        foreach (iTween tween in Host.Live().SelectMany(g => g.components).OfType<iTween>()) Destroy(tween);
+        foreach (iTween tween in Host.Live().SelectMany(g => g.components).OfType<iTween>().ToList()) Destroy(tween);
     }
 }

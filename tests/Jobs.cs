@@ -370,6 +370,13 @@ public class Jobs : GameTest
             last = a.localPosition;
         }
         Assert.True(moves > 190);
+
+        GameObject scene = Host.Build("""{"children":{"drifter":{"RandomiTween":{"MinSpeed":50,"MaxSpeed":50,"MaxWide":10,"InstObjs":["a"]}},"a":{}}}""");
+        Host.Frame();
+        Object.Destroy(scene.transform.FindChild("drifter").gameObject);
+        Vector3 stopped = scene.transform.FindChild("a").localPosition;
+        Host.Run(1f);
+        Assert.Equal(stopped, scene.transform.FindChild("a").localPosition);
     }
 
     [Fact]
