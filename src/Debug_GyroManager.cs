@@ -45,8 +45,9 @@ public class Debug_GyroManager : MonoBehaviour {
 	}
 	
 	private void GUI_ViewSeting() {
-		Texture2D texture = new Texture2D(100, 100);
-		texture.SetPixel(100, 100, Color.black);
+		Texture2D texture = new Texture2D(1, 1);
+		texture.SetPixel(0, 0, Color.black);
+		texture.Apply();
 		guiStyle = new GUIStyle();
 		guiStyle.fontSize = 20;
 		guiStyle.normal.textColor = Color.green;

@@ -82,12 +82,12 @@ public class GyroControl : MonoBehaviour {
 		// The index must exist in the manager's settings array or Start throws.
 		MAX_PostionX = GyroManager.Instance.C_GyroSetting[Index].RangePosX;
 		MAX_PostionY = GyroManager.Instance.C_GyroSetting[Index].RangePosY;
-		// A range of +5 on one axis and -5 on the other sums to zero and disables movement.
-		MovePostionFlg = (MAX_PostionX + MAX_PostionY) != 0 ? true : false;
+		// Movement is on when either axis has a range.
+		MovePostionFlg = (MAX_PostionX != 0 || MAX_PostionY != 0) ? true : false;
 		
 		MAX_RotationX = GyroManager.Instance.C_GyroSetting[Index].RangeRotaX;
 		MAX_RotationY = GyroManager.Instance.C_GyroSetting[Index].RangeRotaY;
-		MoveRotationFlg = (MAX_RotationX + MAX_RotationY) != 0 ? true : false;
+		MoveRotationFlg = (MAX_RotationX != 0 || MAX_RotationY != 0) ? true : false;
 	}
 
 	// Update is called once per frame

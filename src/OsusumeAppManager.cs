@@ -34,9 +34,7 @@ public class OsusumeAppManager : MonoBehaviour {
         BtnActController.ButtonPushFlag();
 		
 		WebUrl = "https://play.google.com/store/apps/details?id=" + C_AppData[Index].Android_PackageName;
-		// The URL always has the store prefix, so this check always passes even when the package
-		// name is empty.
-		if (string.Empty != WebUrl) {
+		if (string.Empty != C_AppData[Index].Android_PackageName) {
 			Application.OpenURL(WebUrl);
 		} else {
 			Debug.Log ("CallApp Don't URL");
