@@ -20,12 +20,10 @@ public class NGUI_Render : MonoBehaviour {
 		
 		renderer.material.renderQueue = RenderQueue;
 		
-		Transform iParnt = transform;
 	    // Only direct children are updated, and each must have a renderer or this throws.
-	    for (int i = 0; i < iParnt.childCount; ++i) {
-	        Transform child = iParnt.GetChild(i);
-	        GameObject iObj = child.gameObject;
-			iObj.renderer.material.renderQueue = RenderQueue;
+	    for (int i = 0; i < transform.childCount; ++i) {
+	        Transform child = transform.GetChild(i);
+			child.gameObject.renderer.material.renderQueue = RenderQueue;
 	    }
 	}
 	

@@ -16,7 +16,7 @@ public class ParticleLayer : MonoBehaviour {
 	/// </summary>
 	public void set_Layer(int int_Layer) {
 		p_RenderQueue = int_Layer;
-		ParticleSystem[] ParticleObj = gameObject.transform.gameObject.GetComponentsInChildren<ParticleSystem>();
+		ParticleSystem[] ParticleObj = GetComponentsInChildren<ParticleSystem>();
 		
 		foreach (ParticleSystem i in ParticleObj) {
 			i.renderer.sortingOrder = int_Layer;
