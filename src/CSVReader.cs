@@ -47,16 +47,16 @@ public class CSVReader : MonoBehaviour
         // Rows are grouped in fives and only the first two columns are kept; for example 12 rows
         // give 2 groups, and the last 2 rows are dropped by integer division.
         string[,,] returnTextS = new string[(TextS.GetLength(0) / TextLineCount), TextLineCount, 2];
-        int stageSID = 0;
+        int lineNo = 0;
 
         for (int num1 = 0; num1 < returnTextS.GetLength(0); num1++)
         {
             for (int num2 = 0; num2 < returnTextS.GetLength(1); num2++)
             {
                 for (int num3 = 0; num3 < 2; num3++)
-                    returnTextS[num1, num2, num3] = TextS[stageSID, num3];
+                    returnTextS[num1, num2, num3] = TextS[lineNo, num3];
 
-                stageSID++;
+                lineNo++;
             }
         }
 
