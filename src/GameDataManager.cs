@@ -112,11 +112,11 @@ public class GameDataManager : MonoBehaviour
                 // throws.
                 C_GameData[num].PrsData = StrGameData.Substring(0, Index) + Data + StrGameData.Substring((Index + 1));
                 SetPrsDate(C_GameData[num].PrsDataName, C_GameData[num].PrsData);
-                // An unknown name changes nothing and only logs.
                 return;
             }
         }
 
+        // An unknown name changes nothing and only logs.
         Debug.Log("Don't_SAVE-DATA");
     }
 
